@@ -310,12 +310,15 @@ namespace Image2Text
 
                 // Named after the image without its extension, so page.jpg and page.png both write
                 // page.txt and the last one to finish wins.
+                string block = imageFile.Name + "\r\n=================================\r\n" + text.Text + "\r\n=================================\r\n";
                 File.WriteAllText(outDir + "\\" + Path.GetFileNameWithoutExtension(imageFile.Name) + ".txt",
 
-                imageFile.Name + "\r\n=================================\r\n" + text.Text + "\r\n=================================\r\n");
+                block);
+                lock (allText) allText.Append(block);
 
             }
              );
+            File.WriteAllText(OutPutPath, allText.ToString());
             if (onCompleted != null) onCompleted(this); //send event notification of completion
         }
 
