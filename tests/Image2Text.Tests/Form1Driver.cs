@@ -14,7 +14,7 @@ namespace Image2Text.Tests
 {
     /// <summary>
     /// Shows a Form1 and answers the modal windows it opens: a message box is read and closed, a
-    /// folder dialog is confirmed with the folder it was opened on.
+    /// folder or file dialog is confirmed with the path it was opened on.
     /// </summary>
     sealed class Form1Driver : IDisposable
     {

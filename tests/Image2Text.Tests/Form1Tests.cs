@@ -95,17 +95,17 @@ namespace Image2Text.Tests
         }
 
         [Theory]
-        [InlineData(false, false, false, "Make sure google credential file exists")]
-        [InlineData(true, false, false, "Make sure selected input directory exists or provided PDF file is available")]
-        [InlineData(true, true, false, "Make sure selected output directory exists")]
-        public void ConvertChecksBeforeStarting(bool credential, bool input, bool output, string message)
+        [InlineData(false, false, "Make sure google credential file exists")]
+        [InlineData(true, false, "Make sure selected input directory exists or provided PDF file is available")]
+        [InlineData(true, true, "Make sure selected output directory exists")]
+        public void ConvertChecksBeforeStarting(bool credential, bool input, string message)
         {
             string folder = Form1Driver.NewFolder();
             using (var driver = new Form1Driver())
             {
                 if (credential) driver.Get<TextBox>("uiGoogleDir").Text = Form1Driver.WriteCredential(folder);
                 if (input) driver.Get<TextBox>("uiInputDir").Text = folder;
-                driver.Get<TextBox>("uiOutputDir").Text = output ? folder : Path.Combine(folder, "missing");
+                driver.Get<TextBox>("uiOutputDir").Text = Path.Combine(folder, "missing");
                 driver.Click("uiConvert");
                 driver.WaitForMessage(message);
 
