@@ -37,7 +37,7 @@ namespace Image2Text
         unsafe class FileRead
         {
             const uint GENERIC_READ     = 0x80000000;
-            public const uint FILE_NO_BFFER   = 0x20000000;
+            public const uint FILE_FLAG_NO_BUFFERING = 0x20000000;
             const uint OPEN_EXISTING    = 3;
             
             IntPtr handle;
@@ -63,7 +63,7 @@ namespace Image2Text
             {
                 // Share mode 0 opens the file exclusively, so no other handle can open it while
                 // this one is held.
-                handle = CreateFile(filename,GENERIC_READ | FILE_NO_BFFER,0,0,OPEN_EXISTING,0,0);
+                handle = CreateFile(filename,GENERIC_READ | FILE_FLAG_NO_BUFFERING,0,0,OPEN_EXISTING,0,0);
             }
             
             /// <summary>
@@ -210,7 +210,7 @@ namespace Image2Text
 
         }
 
-        void PDFToImage(string filename, string direcotry)
+        void PDFToImage(string filename, string directory)
         {
             ProcessStartInfo proc = new ProcessStartInfo();
 
@@ -223,7 +223,7 @@ namespace Image2Text
             proc.WindowStyle = ProcessWindowStyle.Hidden;
             // The prefix is the bare PDF name, resolved against the working directory, so pages
             // land in the created folder only while that directory is the executable's folder.
-            proc.Arguments = "PDFToImage -time -outputPrefix \"" + direcotry + "/\"" + " \"" + filename + "\"";
+            proc.Arguments = "PDFToImage -time -outputPrefix \"" + directory + "/\"" + " \"" + filename + "\"";
             // A start failure is swallowed; the folder then stays empty and the run ends without
             // output.
             try
@@ -247,9 +247,9 @@ namespace Image2Text
 
                 // Example: C:\scans\report.pdf gives a folder named "report" beside the
                 // executable.
-                string outputnDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + inputDir;
+                string outputDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + inputDir;
 
-                if (!Directory.Exists(outputnDir)) Directory.CreateDirectory(outputnDir);
+                if (!Directory.Exists(outputDir)) Directory.CreateDirectory(outputDir);
 
                 PDFToImage(f.FullName, inputDir);
             }
@@ -267,13 +267,13 @@ namespace Image2Text
                 FileInfo f = new FileInfo(uiPDFFile.Text);
                 string inputDir = Path.GetFileNameWithoutExtension(f.Name);
                 
-                string outputnDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + inputDir;
+                string outputDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + inputDir;
 
-                if (!Directory.Exists(outputnDir)) Directory.CreateDirectory(outputnDir);
+                if (!Directory.Exists(outputDir)) Directory.CreateDirectory(outputDir);
 
                 PDFToImage(f.FullName, inputDir);
-                input = outputnDir;
-                outDir = outputnDir;
+                input = outputDir;
+                outDir = outputDir;
             }
 
             // Only all-lower and all-upper spellings are listed; mixed case such as ".Jpg" is not.
