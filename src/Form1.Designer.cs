@@ -224,7 +224,7 @@ namespace Image2Text
             this.uiConvertToImage.TabIndex = 26;
             this.uiConvertToImage.Text = "PDF2Image";
             this.uiConvertToImage.UseVisualStyleBackColor = true;
-            this.uiConvertToImage.Click += new System.EventHandler(this.button1_Click);
+            this.uiConvertToImage.Click += new System.EventHandler(this.uiConvertToImage_Click);
             // 
             // Form1
             // 

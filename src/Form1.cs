@@ -346,7 +346,7 @@ namespace Image2Text
         /// <summary>
         /// Runs only the PDF-to-image step, on its own thread.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void uiConvertToImage_Click(object sender, EventArgs e)
         {
 
                 uiConvert.Enabled = false;
