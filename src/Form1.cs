@@ -284,7 +284,6 @@ namespace Image2Text
             var files = DirExt.GetFilesByExtensions(di, filters);
 
             String OutPutPath =  outDir + "\\" + dr + ".txt";
-            new object();
             StringBuilder allText = new StringBuilder();
 
             // One credential and one channel serve every parallel request.
@@ -297,7 +296,6 @@ namespace Image2Text
                 if (onCompleted != null) onCompleted(this);
                 return;
             }
-            new object();
             // Blocks until every image is done; a failure in any iteration is rethrown as
             // AggregateException, and the completion event below is then not raised.
             Parallel.For(0, files.Length, new ParallelOptions{ MaxDegreeOfParallelism = maxThreads } , index => 
