@@ -286,37 +286,50 @@ namespace Image2Text
             String OutPutPath =  outDir + "\\" + dr + ".txt";
             StringBuilder allText = new StringBuilder();
 
-            // One credential and one channel serve every parallel request.
-            var googleCredential = GoogleCredential.FromFile(uiGoogleDir.Text).CreateScoped(ImageAnnotatorClient.DefaultScopes);
-            var channel = new Channel(ImageAnnotatorClient.DefaultEndpoint.ToString(), googleCredential.ToChannelCredentials());
-
-            // With no images the run ends here and no file is written.
-            if (files.Length == 0)
+            // One credential and one channel serve every parallel request. A failure is shown, the
+            // channel is shut down, and the completion event is raised all the same.
+            Channel channel = null;
+            try
             {
-                if (onCompleted != null) onCompleted(this);
-                return;
+                var googleCredential = GoogleCredential.FromFile(uiGoogleDir.Text).CreateScoped(ImageAnnotatorClient.DefaultScopes);
+                channel = new Channel(ImageAnnotatorClient.DefaultEndpoint.ToString(), googleCredential.ToChannelCredentials());
+
+                // With no images the run ends here and no file is written.
+                if (files.Length == 0)
+                {
+                    if (onCompleted != null) onCompleted(this);
+                    return;
+                }
+                // Blocks until every image is done; a failure in any iteration is rethrown as
+                // AggregateException.
+                Parallel.For(0, files.Length, new ParallelOptions{ MaxDegreeOfParallelism = maxThreads } , index => 
+                {
+                    var imageFile = new FileInfo(files[index]);
+
+                    var image = Google.Cloud.Vision.V1.Image.FromFile(imageFile.FullName);
+
+                    TextAnnotation text = ImageAnnotatorClient.Create(channel).DetectDocumentText(image);
+
+                    // Named after the image without its extension, so page.jpg and page.png both write
+                    // page.txt and the last one to finish wins.
+                    string block = imageFile.Name + "\r\n=================================\r\n" + text.Text + "\r\n=================================\r\n";
+                    File.WriteAllText(outDir + "\\" + Path.GetFileNameWithoutExtension(imageFile.Name) + ".txt",
+
+                    block);
+                    lock (allText) allText.Append(block);
+
+                }
+                 );
+                File.WriteAllText(OutPutPath, allText.ToString());
             }
-            // Blocks until every image is done; a failure in any iteration is rethrown as
-            // AggregateException, and the completion event below is then not raised.
-            Parallel.For(0, files.Length, new ParallelOptions{ MaxDegreeOfParallelism = maxThreads } , index => 
+            catch (Exception)
             {
-                var imageFile = new FileInfo(files[index]);
-
-                var image = Google.Cloud.Vision.V1.Image.FromFile(imageFile.FullName);
-
-                TextAnnotation text = ImageAnnotatorClient.Create(channel).DetectDocumentText(image);
-
-                // Named after the image without its extension, so page.jpg and page.png both write
-                // page.txt and the last one to finish wins.
-                string block = imageFile.Name + "\r\n=================================\r\n" + text.Text + "\r\n=================================\r\n";
-                File.WriteAllText(outDir + "\\" + Path.GetFileNameWithoutExtension(imageFile.Name) + ".txt",
-
-                block);
-                lock (allText) allText.Append(block);
-
+                MessageBox.Show("There is an error while processing, please try again");
             }
-             );
-            File.WriteAllText(OutPutPath, allText.ToString());
+            finally
+            {
+                if (channel != null) channel.ShutdownAsync().Wait();
+            }
             if (onCompleted != null) onCompleted(this); //send event notification of completion
         }
 

@@ -94,6 +94,24 @@ namespace Image2Text.Tests
             }
         }
 
+        [Fact]
+        public void ConvertShowsAnImageThatCannotBeReadAndEnds()
+        {
+            string input = Form1Driver.NewFolder();
+            File.WriteAllText(Path.Combine(input, "broken.png"), "not an image");
+            using (var driver = new Form1Driver())
+            {
+                driver.Get<TextBox>("uiGoogleDir").Text = Form1Driver.WriteCredential(input);
+                driver.Get<TextBox>("uiInputDir").Text = input;
+                driver.Get<TextBox>("uiOutputDir").Text = input;
+                driver.Click("uiConvert");
+                driver.WaitForMessage("Done!");
+
+                Assert.Equal(new[] { "There is an error while processing, please try again", "Done!" }, driver.Messages);
+                Assert.True(driver.Get<Button>("uiConvert").Enabled);
+            }
+        }
+
         [Theory]
         [InlineData(false, false, "Make sure google credential file exists")]
         [InlineData(true, false, "Make sure selected input directory exists or provided PDF file is available")]
