@@ -63,7 +63,7 @@ namespace Image2Text
             {
                 // Share mode 0 opens the file exclusively, so no other handle can open it while
                 // this one is held.
-                handle = CreateFile(filename,GENERIC_READ | FILE_FLAG_NO_BUFFERING,0,0,OPEN_EXISTING,0,0);
+                handle = CreateFile(filename,GENERIC_READ,0,0,OPEN_EXISTING,FILE_FLAG_NO_BUFFERING,0);
             }
             
             /// <summary>
