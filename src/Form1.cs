@@ -221,10 +221,10 @@ namespace Image2Text
             proc.RedirectStandardOutput = false;
             proc.FileName = "PDFToImage.exe";
             proc.WindowStyle = ProcessWindowStyle.Hidden;
-            // The prefix is the bare PDF name, resolved against the working directory, so pages
-            // land in the created folder only while that directory is the executable's folder.
+            // The prefix is the created folder's full path, so pages land there whatever the
+            // working directory is.
             proc.Arguments = "PDFToImage -time -outputPrefix \"" + directory + "/\"" + " \"" + filename + "\"";
-            // A start failure is swallowed; the folder then stays empty and the run ends without
+            // A start failure is shown; the folder then stays empty and the run ends without
             // output.
             try
             {
@@ -235,7 +235,9 @@ namespace Image2Text
                 }
             }
             catch
-            { }
+            {
+                MessageBox.Show("There is an error while processing, please try again");
+            }
         }
 
         void convertToImage()
@@ -251,7 +253,7 @@ namespace Image2Text
 
                 if (!Directory.Exists(outputDir)) Directory.CreateDirectory(outputDir);
 
-                PDFToImage(f.FullName, inputDir);
+                PDFToImage(f.FullName, outputDir);
             }
             // Raised even when no PDF exists, so the buttons are always re-enabled.
             if (onCompleted != null) onCompleted(this);
@@ -271,7 +273,7 @@ namespace Image2Text
 
                 if (!Directory.Exists(outputDir)) Directory.CreateDirectory(outputDir);
 
-                PDFToImage(f.FullName, inputDir);
+                PDFToImage(f.FullName, outputDir);
                 input = outputDir;
                 outDir = outputDir;
             }
